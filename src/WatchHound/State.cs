@@ -1,6 +1,5 @@
 namespace WatchHound
 {
-	using DataSets;
 
 	/// <summary>
 	/// Process-wide mutable state with no locking; Current and Last hold STATE_* values, Validation

@@ -287,7 +287,7 @@ namespace WatchHound
                     // The last argument maps StatTypeCombo indices 0, 1, 2 (Call, Text,
                     // Registration) to 1, 2, 3. Index 3 is the frequency view and is never sent
                     // here.
-                    data = db.DetectionTypeReport(df, df.AddDays(1), 5, TimeSpan.TicksPerMinute * 10, StatTypeCombo.SelectedIndex + 1);
+                    data = db.DetectionTypeReport(df, df.AddDays(1), 5, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
                     if (data != null)
                     {
                         // d[0] is taken as a bucket number counted in 5-minute steps from the same
@@ -310,7 +310,7 @@ namespace WatchHound
                     Chart1.XDivisions = (288);
                     Chart1.XStart = df;
                     Chart1.XInterval = 5;
-                    data = db.DetectionTypeReport(df, df.AddDays(1), 5, TimeSpan.TicksPerMinute * 10, StatTypeCombo.SelectedIndex + 1);
+                    data = db.DetectionTypeReport(df, df.AddDays(1), 5, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
                     if (data != null)
                     {
                         long d1 = df.Ticks / TimeSpan.TicksPerSecond / 5 / 60;
@@ -328,7 +328,7 @@ namespace WatchHound
                     Chart1.XDivisions = (168);
                     Chart1.XStart = df;
                     Chart1.XInterval = 60;
-                    data = db.DetectionTypeReport(df, df.AddDays(7), 60, TimeSpan.TicksPerMinute * 10, StatTypeCombo.SelectedIndex + 1);
+                    data = db.DetectionTypeReport(df, df.AddDays(7), 60, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
                     if (data != null)
                     {
                         // Same offset rule with 1-hour buckets. Monday 06:00 of the charted week
@@ -348,7 +348,7 @@ namespace WatchHound
                     Chart1.XDivisions = (168);
                     Chart1.XStart = df;
                     Chart1.XInterval = 60;
-                    data = db.DetectionTypeReport(df, df.AddDays(7), 60, TimeSpan.TicksPerMinute * 10, StatTypeCombo.SelectedIndex + 1);
+                    data = db.DetectionTypeReport(df, df.AddDays(7), 60, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
                     if (data != null)
                     {
                         long d1 = df.Ticks / TimeSpan.TicksPerSecond / 60 / 60;

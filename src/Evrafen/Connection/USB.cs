@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Evrafen.Utils;
 using Evrafen.Connection;
 
 namespace Evrafen.Connection
