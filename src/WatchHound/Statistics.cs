@@ -109,7 +109,7 @@ namespace WatchHound
             Chart2.LeftCaption = "Detection Count";
             Chart2.YDivisions = (11);
             Chart2.XDivisions = (13);
-            Chart2.XBins = 2000;
+            Chart2.XBins = 1200;
             UpdateChart2();
             Chart2.XStart = 800;
             Chart2.XInterval = 100;
@@ -254,9 +254,9 @@ namespace WatchHound
                 Chart2.ClearData();
                 foreach (DataRow d in data.Rows)
                 {
-                    // Each row is read as x = column 0 and count = column 1. Convert.ToInt16
-                    // throws OverflowException outside -32768..32767.
-                    Chart2.SetData(Convert.ToInt16(d[0]), Convert.ToInt16(d[1]));                    
+                    // Each row is read as x = column 0 and count = column 1; bin 0 is XStart
+                    // (800 MHz). Convert.ToInt16 throws OverflowException outside -32768..32767.
+                    Chart2.SetData(Convert.ToInt16(d[0]) - Chart2.XStart, Convert.ToInt16(d[1]));                    
                 }                
             }
             Chart2.NormalizeYRange();
