@@ -11,7 +11,13 @@ namespace Evrafen
     /// </summary>
     public class ChartTime : UserControl
     {
-        private Rectangle Chart;
+        /// <summary>
+        /// The same plot area as ChartXY: the middle 80% of the width, 20%-80% of the height.
+        /// </summary>
+        private Rectangle Chart
+        {
+            get { return Rectangle.FromLTRB(Width / 10, 2 * Height / 10, 9 * Width / 10, 8 * Height / 10); }
+        }
 
         public DateTime XStart;
         public int XInterval;
@@ -31,8 +37,8 @@ namespace Evrafen
             this.BackColor = Color.White;
             this.DoubleBuffered = true;
             this.Name = "ChartTime";
+            this.ResizeRedraw = true;
             this.Paint += new PaintEventHandler(this.Chart_Paint);
-            this.Resize += new EventHandler(this.Chart_Resize);
             this.XDivisions = 100;
             this.Parent = c;
         }
@@ -49,13 +55,6 @@ namespace Evrafen
         public void SetData(int slot, int value)
         {
             XData[slot] = value;
-        }
-
-        private void Chart_Resize(object sender, EventArgs e)
-        {
-            // The same plot area as ChartXY: the middle 80% of the width, 20%-80% of the height.
-            Chart = Rectangle.FromLTRB(Width / 10, 2 * Height / 10, 9 * Width / 10, 8 * Height / 10);
-            Invalidate();
         }
 
         private void Chart_Paint(object sender, PaintEventArgs e)

@@ -95,17 +95,12 @@ namespace WatchHound
             int height = RealTimePanel.ClientSize.Height;
             for (int i = 0; i < Lights.Count; i++)
             {
-                if (Showcased != null)
-                {
-                    Lights[i].Visible = Lights[i] == Showcased;
-                    Showcased.SetBounds(0, 0, width, height);
-                }
-                else
-                {
-                    Lights[i].Visible = true;
+                Lights[i].Visible = Showcased == null || Lights[i] == Showcased;
+                if (Showcased == null)
                     Lights[i].SetBounds(2, i * height / Lights.Count + 2, width - 4, height / Lights.Count - 4);
-                }
             }
+            if (Showcased != null)
+                Showcased.SetBounds(0, 0, width, height);
         }
 
         private void RealTimePanel_Resize(object sender, EventArgs e)

@@ -21,8 +21,8 @@ namespace Evrafen.Controls
             this.Parent = c;
             this.BackColor = Color.Black;
             this.DoubleBuffered = true;
+            this.ResizeRedraw = true;
             this.Paint += new PaintEventHandler(this.Temporal_Paint);
-            this.Resize += new System.EventHandler(this.Temporal_Resize);
 
             sfr.Alignment = StringAlignment.Far;
             sfr.LineAlignment = StringAlignment.Center;
@@ -34,11 +34,6 @@ namespace Evrafen.Controls
             while (Readings.Count > XDivisions)
                 Readings.RemoveAt(0);
             Threshold = threshold;
-            Invalidate();
-        }
-
-        private void Temporal_Resize(object sender, System.EventArgs e)
-        {
             Invalidate();
         }
 
