@@ -73,7 +73,8 @@ namespace Evrafen
             F = Toolbox.MaxFont(8, 24, new SizeF(Chart.Width, (Height - Chart.Bottom) / 3), "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXX", F);
             g.DrawString(TopCaption, F, Brushes.Black, r, sf);
             r.Y = Chart.Top / 3;
-            g.DrawString(TopCaption2, new Font(F.FontFamily, F.SizeInPoints - 4, FontStyle.Regular, GraphicsUnit.Point), Brushes.Black, r, sf);
+            using (Font F2 = new Font(F.FontFamily, F.SizeInPoints - 4, FontStyle.Regular, GraphicsUnit.Point))
+                g.DrawString(TopCaption2, F2, Brushes.Black, r, sf);
             Draw.BoxRotatedText(g, LeftCaption, 90, F, Brushes.Black, new RectangleF(0, Chart.Bottom, Chart.Height, Chart.Left / 2));
 
             // Bars first, so the axes and grid lines sit over them.
@@ -93,7 +94,7 @@ namespace Evrafen
             if (LegendX.Count > 0)
             {
                 r = new RectangleF(0, Chart.Bottom + (Height - Chart.Bottom) / 8, Chart.Width / LegendX.Count, (Height - Chart.Bottom) / 4);
-                Font F3 = Toolbox.MaxFont(6, 24, r.Size, "XXXXXXX", F);
+                Font F3 = Toolbox.MaxFont(6, 24, r.Size, "XXXXXXX", new Font(F, F.Style));
                 sf.Alignment = StringAlignment.Near;
                 for (int s = 0; s < LegendX.Count; s++)
                 {
@@ -102,6 +103,7 @@ namespace Evrafen
                     g.DrawString(LegendX[s], F3, Brushes.Black, r, sf);
                     g.DrawLine(Pens.Silver, x, Chart.Top, x, Chart.Bottom + (Height - Chart.Bottom) / 8);
                 }
+                F3.Dispose();
                 sf.Alignment = StringAlignment.Center;
             }
 
@@ -109,7 +111,7 @@ namespace Evrafen
             {
                 // As ChartXY: YDivisions lines including the bottom axis, labelled above it.
                 r = new RectangleF(Chart.Left / 2, 0, Chart.Left / 2, Chart.Height / (YDivisions - 1) / 2);
-                Font F4 = Toolbox.MaxFont(6, 24, r.Size, "XXXXXX", F);
+                Font F4 = Toolbox.MaxFont(6, 24, r.Size, "XXXXXX", new Font(F, F.Style));
                 for (int s = 1; s < YDivisions; s++)
                 {
                     int y = Chart.Bottom - s * Chart.Height / (YDivisions - 1);
@@ -117,7 +119,10 @@ namespace Evrafen
                     g.DrawString((YMin + s * (YMax - YMin) / (YDivisions - 1)).ToString(), F4, Brushes.Black, r, sf);
                     g.DrawLine(Pens.Silver, Chart.Left - 5, y, Chart.Right, y);
                 }
+                F4.Dispose();
             }
+            F.Dispose();
+            sf.Dispose();
         }
 
         private int ToChartY(int val)

@@ -191,7 +191,12 @@ namespace Evrafen
                     chy -= dy;
                     r.Y = chy - dy / 4;
                 }
+                F4.Dispose();
             }
+            F.Dispose();
+            F2.Dispose();
+            F3.Dispose();
+            sf.Dispose();
 
         }
 
@@ -234,6 +239,8 @@ namespace Evrafen
 
             g.FillPath(Brushes.PaleGoldenrod, gp);
             g.DrawPath(Pens.Red, gpline);
+            gp.Dispose();
+            gpline.Dispose();
         }
 
         private int ToChartX(int val)
@@ -247,7 +254,7 @@ namespace Evrafen
         private int ToChartY(int val)
         {
             int vrange = (YMax - YMin);
-            int res = ChartBottom - val * ChartHeight / vrange;
+            int res = ChartBottom - (val - YMin) * ChartHeight / vrange;
             // Clamped to the plot area, so values above the range draw along the top edge instead
             // of outside the chart.
             return Math.Min(Math.Max(ChartTop, res), ChartBottom);
@@ -338,7 +345,11 @@ namespace Evrafen
                 Font F3 = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Regular, GraphicsUnit.Point);
                 F3 = Toolbox.MaxFont(8, 14, r.Size, "XXX", F3);
                 g.DrawString(XData[GetBin(MousePoint.X)].ToString(), F3, Brushes.White, r, sf);
+                F2.Dispose();
+                F3.Dispose();
+                gpx.Dispose();
             }
+            sf.Dispose();
         }
 
         private void Chart_Resize(object sender, EventArgs e)
@@ -433,6 +444,7 @@ namespace Evrafen
             DrawGrid(buffer);
             DrawData(buffer);
             DrawStatLine(buffer);
+            buffer.Dispose();
 
             return image;
         }

@@ -49,6 +49,9 @@ namespace Evrafen
 
 			// Draw the arrow.
 			g.DrawLine( p, 0, 0, l, 0 );
+			p.Dispose();
+			sb.Dispose();
+			gp.Dispose();
 
 			// Undo must run rotate-then-translate, the reverse of setup; swapping the order leaves
 			// the Graphics offset for later drawing.
@@ -90,6 +93,7 @@ namespace Evrafen
 			g.RotateTransform(-angle);
 
 			g.DrawString(s, f, b, new RectangleF(0, 0, r.Width, r.Height), sf );
+			sf.Dispose();
 
 
 			g.RotateTransform(angle);

@@ -116,6 +116,10 @@ namespace Evrafen
 					{
 						RecordState = ID;
 						RecordData[RecordLength++] = 0x11;
+						if(RecordLength == MAXRECLEN)
+						{
+							RecordState = START;
+						}
 					}
 					else
 					{

@@ -11,7 +11,8 @@ namespace Evrafen
 
         /// <summary>
         /// f's family and style at the largest point size from min to max at which sample fits
-        /// area; min when none fits.
+        /// area; min when none fits. It replaces f, as in F = MaxFont(..., F), and disposes it, so
+        /// f must be a font of the caller's own.
         /// </summary>
         public static Font MaxFont(int min, int max, SizeF area, string sample, Font f)
         {
@@ -36,7 +37,9 @@ namespace Evrafen
                     }
                 }
             }
-            return new Font(f.FontFamily, best, f.Style, GraphicsUnit.Point);
+            Font result = new Font(f.FontFamily, best, f.Style, GraphicsUnit.Point);
+            f.Dispose();
+            return result;
         }
     }
 }

@@ -76,6 +76,13 @@ namespace WatchHound.Tests
 
             // Noise and a trigger broken by a wrong second byte do not cost the next record.
             Assert.True(Parse(new EVRAFENParser(), new byte[] { 0x42, 0x11, 0x00 }.Concat(frame)));
+
+            // The static Parser drops a record that an escaped 0x11 fills to 8192 bytes, and reads the next one.
+            System.Type shared = typeof(EVRAFENParser).Assembly.GetType("Evrafen.Parser");
+            IEnumerable<byte> overlong = new byte[] { 0x11, 0x12, 0x01 }.Concat(Enumerable.Repeat((byte)0x01, 8191));
+            foreach (byte b in overlong.Concat(new byte[] { 0x11, 0x14, 0x01 }).Concat(frame))
+                shared.GetMethod("Process").Invoke(null, new object[] { b });
+            Assert.True((bool)shared.GetMethod("RecordComplete").Invoke(null, null));
         }
     }
 }

@@ -285,7 +285,7 @@ namespace Evrafen.Connection
 		[DllImport("ftd2xx.dll", EntryPoint="FT_EE_Read")]
 		public static extern FT_STATUS EE_Read(IntPtr handle,[In, Out] byte[] programData);
 
-		[DllImport("ftd2xx.dll", EntryPoint="EE_ReadEx")]
+		[DllImport("ftd2xx.dll", EntryPoint="FT_EE_ReadEx")]
 		public static extern FT_STATUS EE_ReadEx(IntPtr handle,[In, Out] byte[] programData,[In, Out] byte[] manufacturer,
 					[In, Out] byte[] manufacturerId,[In, Out] byte[] description,[In, Out] byte[] serialNumber);
 

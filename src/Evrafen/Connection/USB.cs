@@ -41,19 +41,19 @@ namespace Evrafen.Connection
                         // raised only after all three succeed, so the line is held low while the
                         // port is being configured.
                         if (ClrRts() == false)            // CTS desabilitado
-                            return false;
+                            { Close(); return false; }
 
                         if (SetBaudRate(57600) == false)
-                            return false;
+                            { Close(); return false; }
 
                         if (SetDataParms() == false)
-                            return false;
+                            { Close(); return false; }
 
                         if (SetFlowControl() == false)
-                            return false;
+                            { Close(); return false; }
 
                         if (SetRts() == false)            // CTS habilitado
-                            return false;
+                            { Close(); return false; }
 
                         return true;
                     }

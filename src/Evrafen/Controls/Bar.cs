@@ -58,6 +58,8 @@ namespace Evrafen.Controls
 
             e.Graphics.DrawImage(image, 0, 0);
             buffer.Dispose();
+            image.Dispose();
+            ftick.Dispose();
         }
  
         private void DrawGrid(Graphics g)
@@ -96,6 +98,9 @@ namespace Evrafen.Controls
             }
 
             g.DrawLine(ThickWhite, l, b, this.r, b);
+            F.Dispose();
+            F2.Dispose();
+            F3.Dispose();
         }
 
         private void DrawData(Graphics g)
@@ -107,7 +112,8 @@ namespace Evrafen.Controls
             sftop.LineAlignment = StringAlignment.Near;
             RectangleF r = new RectangleF();
             
-            g.FillRectangle(new SolidBrush(StatusColor), GetBarRect());
+            using (SolidBrush sb = new SolidBrush(StatusColor))
+                g.FillRectangle(sb, GetBarRect());
 
             int ythresh = GetY((ushort)Threshold);
             g.DrawLine(Pens.Yellow, l, ythresh, this.r, ythresh);
@@ -128,6 +134,8 @@ namespace Evrafen.Controls
             r.Y = y3 - Height / 20;
             g.DrawLine(Pens.Silver, l, y3, this.r, y3);
             g.DrawString("LO", F, Brushes.Silver, r, sftop);
+            F.Dispose();
+            sftop.Dispose();
         }
 
         private Rectangle GetBarRect()

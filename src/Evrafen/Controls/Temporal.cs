@@ -49,7 +49,7 @@ namespace Evrafen.Controls
             int h = b - t;
 
             RectangleF label = new RectangleF(0, 0, l - 4, h / 5);
-            Font f = Toolbox.MaxFont(6, 16, label.Size, "100", Font);
+            Font f = Toolbox.MaxFont(6, 16, label.Size, "100", new Font(Font, Font.Style));
             for (int i = 0; i <= 5; i++)
             {
                 int y = b - i * h / 5;
@@ -57,6 +57,7 @@ namespace Evrafen.Controls
                 g.DrawLine(Pens.DimGray, l, y, r, y);
                 g.DrawString((i * 20).ToString(), f, Brushes.White, label, sfr);
             }
+            f.Dispose();
             g.DrawLine(Pens.White, l, t, l, b);
 
             int yt = b - (int)(Threshold * h / 100);
