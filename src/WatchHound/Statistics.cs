@@ -503,6 +503,8 @@ namespace WatchHound
             ppd.Name = "WatchHound Report Print Preview";
             ppd.Document = pd;
             ppd.ShowDialog();
+            ppd.Dispose();
+            pd.Dispose();
                         
         }
 
@@ -539,9 +541,9 @@ namespace WatchHound
 
             // Any index other than 3 prints Chart1, including -1 when nothing is selected.
             if (StatTypeCombo.SelectedIndex < 3)
-                e.Graphics.DrawImage(Chart1.GetImage(), rect);
+                using (Image chart = Chart1.GetImage()) e.Graphics.DrawImage(chart, rect);
             else
-                e.Graphics.DrawImage(Chart2.GetImage(), rect);
+                using (Image chart = Chart2.GetImage()) e.Graphics.DrawImage(chart, rect);
                      
             y = 9 * e.PageBounds.Height / 10;
 
@@ -551,6 +553,8 @@ namespace WatchHound
 
             s = "Provided by: Northwind Instruments, Inc. WatchHound";
             e.Graphics.DrawString(s, f, Brushes.Black, rect, format);                          
+            f.Dispose();
+            format.Dispose();
         }
 
         private void Doc_PrintPage2(object sender, PrintPageEventArgs e)
