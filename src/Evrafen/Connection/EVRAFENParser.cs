@@ -116,13 +116,13 @@ namespace Evrafen.Connection
                 case START:
                     // A record opens with the two bytes 0x11 0x12. Any other byte in START is
                     // dropped, so noise between records is skipped.
-                    if (data == (byte)'\u0011')
+                    if (data == 0x11)
                         RecordState = TRIGGER1;
                     break;
                 case TRIGGER1:
                     // If the second opening byte is missing, the parser starts over. That 0x11
                     // byte is not checked again as a possible start.
-                    if (data == (byte)'\u0012')
+                    if (data == 0x12)
                         RecordState = TRIGGER2;
                     else
                         RecordState = START;
@@ -132,13 +132,13 @@ namespace Evrafen.Connection
                     RecordID = data;
                     // An ID of 0x11 arrives escaped as 0x11 0x14. The ID is already saved, and the
                     // next state only checks the escape byte.
-                    if(data == (byte)'\u0011')
+                    if(data == 0x11)
                         RecordState = ID_EXCEPTION;
                     else
                         RecordState = ID;
                     break;
                 case ID_EXCEPTION:
-                    if(data == (byte)'\u0014')
+                    if(data == 0x14)
                         RecordState = ID;
                     else
                         RecordState = START;
@@ -147,7 +147,7 @@ namespace Evrafen.Connection
                 case ID:
                     // Inside a record, 0x11 is never plain data. It starts either an escape (0x11
                     // 0x14) or the end marker (0x11 0x13).
-                    if ((data == (byte)'\u0011'))
+                    if (data == 0x11)
                         RecordState = ENDTRIGGER1;
                     else
                     {
@@ -161,16 +161,16 @@ namespace Evrafen.Connection
                     break;
                 case ENDTRIGGER1:
                     /* A 0x11 is sitting in the pipe - it might or might not be an error. */
-                    if (data == (byte)'\u0013')
+                    if (data == 0x13)
                     {
                         RecordState = COMPLETE;
                         if (Checksum() != 0)
                             RecordState = START;
                     }
-                    else if (data == (byte)'\u0014')
+                    else if (data == 0x14)
                     {
                         RecordState = ID;
-                        RecordData[RecordLength++] = (byte)'\u0011';
+                        RecordData[RecordLength++] = 0x11;
                         if (RecordLength == MAXRECLEN)
                             RecordState = START;
                     }
@@ -241,21 +241,21 @@ namespace Evrafen.Connection
 
             // Example: inrec {0x05, 0x11, 0x14} gives 11 12 05 11 14 14 11 13, so RecordOutLength
             // is 8.
-            RecordOut[outptr++] = (byte)'\u0011';
-            RecordOut[outptr++] = (byte)'\u0012';
+            RecordOut[outptr++] = 0x11;
+            RecordOut[outptr++] = 0x12;
                         // Every 0x11, including an ID of 0x11, becomes two bytes, so the output
                         // can be as long as 2*inlen+4. For the output to fit MAXRECLEN, inlen must
                         // be at most 4094.
                         for (uint i = 0; i < inlen; i++)
-                if (inrec[i] == (byte)'\u0011')
+                if (inrec[i] == 0x11)
                 {
-                    RecordOut[outptr++] = (byte)'\u0011';
-                    RecordOut[outptr++] = (byte)'\u0014';
+                    RecordOut[outptr++] = 0x11;
+                    RecordOut[outptr++] = 0x14;
                 }
                 else
                     RecordOut[outptr++] = inrec[i];
-            RecordOut[outptr++] = (byte)'\u0011';
-            RecordOut[outptr++] = (byte)'\u0013';
+            RecordOut[outptr++] = 0x11;
+            RecordOut[outptr++] = 0x13;
 
             // The bytes in RecordOut past RecordOutLength are left from earlier calls and are not
             // part of this record.
