@@ -376,8 +376,8 @@ namespace Evrafen
 
             LeftCaptionRect.X = 0;
             LeftCaptionRect.Y = ChartBottom;
-            LeftCaptionRect.Width = Math.Abs(ChartHeight); /* rotated */;
-            LeftCaptionRect.Height = ChartLeft / 2;/* rotated */;
+            LeftCaptionRect.Width = Math.Abs(ChartHeight); /* rotated */
+            LeftCaptionRect.Height = ChartLeft / 2; /* rotated */
 
             BottomCaptionRect.X = ChartLeft;
             BottomCaptionRect.Y = (Bottom + ChartBottom) / 2;
@@ -411,15 +411,10 @@ namespace Evrafen
 
         private int GetBin(int x)
         {
-            int nbins = XBins;
-            int widthpixels = ChartWidth;
-
-            int relx = (x - ChartLeft);
+            int relx = x - ChartLeft;
             // Pixel to bin, the inverse of ToChartX. With ChartWidth 480 and 100 bins, relx 240
             // gives bin 50.
-            int bin = relx * nbins / widthpixels;
-
-            return bin;
+            return relx * XBins / ChartWidth;
         }
 
         public void NormalizeYRange()

@@ -90,8 +90,7 @@ namespace WatchHound
 		//////////////////////////////////////////////////////////////////
 		private void Port_NewRecord( object sender, RecordEventArgs e )
 		{
-			RecID = (Byte) e.ID;
-			RecData = new Byte[e.Length];
+			RecID = e.ID;
 			RecData = e.Data;
 			RecLength = e.Length;
 			PacketReceived = true;
@@ -127,7 +126,7 @@ namespace WatchHound
 			// OnData fires for every record, including unknown IDs, after any specific handling
 			// above.
 			Data d = new Data();
-			d.id = (byte)e.ID;
+			d.id = e.ID;
 			NewData( d );
 		}
 
@@ -140,7 +139,7 @@ namespace WatchHound
 		public void GetFirmwareVersion()
 		{
 			byte[] b = new byte[1];
-			b[0] = (byte)cmdGetFirmwareVersion;
+			b[0] = cmdGetFirmwareVersion;
 			Port.Write( b, 1 );
 		}
 
@@ -148,7 +147,7 @@ namespace WatchHound
 		public void GetSerialNumber()
 		{
 			byte[] b = new byte[1];
-			b[0] = (byte)cmdGetSerialNumber;
+			b[0] = cmdGetSerialNumber;
 			Port.Write( b, 1 );
 		}
 
@@ -156,7 +155,7 @@ namespace WatchHound
 		public void StartMeasurement()
 		{
 			byte[] b = new byte[2];
-			b[0] = (byte)cmdReporting;
+			b[0] = cmdReporting;
 			// Second byte 0x01 turns reporting on; StopMeasurement sends 0x00.
 			b[1] = 0x01;
 			Port.Write( b, 2 );
@@ -165,7 +164,7 @@ namespace WatchHound
 		public void StopMeasurement()
 		{
 			byte[] b = new byte[2];
-			b[0] = (byte)cmdReporting;
+			b[0] = cmdReporting;
 			b[1] = 0x00;
 			Port.Write( b, 2 );
 		}
@@ -214,7 +213,7 @@ namespace WatchHound
 		private void GetID()
 		{
 			byte[] b = new byte[1];
-			b[0] = (byte)cmdGetProductId;
+			b[0] = cmdGetProductId;
 			// Cleared before sending so a result from an earlier attempt cannot count for this
 			// one.
 			IdOk = false;

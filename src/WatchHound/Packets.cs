@@ -41,7 +41,7 @@ namespace WatchHound
 					ptr += 2;
 					// Raw units are half percent, so raw 37 gives 74%; values of 50 or more clamp
 					// to 100.
-					reading = (double)( value * 2.0 );                  //   0 to 100%
+					reading = value * 2.0;                  //   0 to 100%
 					reading = Math.Min( 100.0, Math.Max( 0.0, reading ) );
 
 					adc_count = BitConverter.ToUInt16( b, ptr );
@@ -52,7 +52,7 @@ namespace WatchHound
 
 					value = BitConverter.ToUInt16( b, ptr );
 					ptr += 2;
-					threshold = (double)( value * 2.0 );              //   0 to 100%
+					threshold = value * 2.0;              //   0 to 100%
 					threshold = Math.Min( 100.0, Math.Max( 0.0, threshold ) );
 
 				}

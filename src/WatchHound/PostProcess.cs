@@ -188,7 +188,7 @@ namespace WatchHound
                 // Progress uses the default 0..100 range, and setting Value outside it throws. The
                 // value is only written when it differs from the last polled one.
                 if (Progress.Value != PostProcessJob.GetPercentComplete())
-                    Progress.Value = (int)PostProcessJob.GetPercentComplete();
+                    Progress.Value = PostProcessJob.GetPercentComplete();
             }
         }
 

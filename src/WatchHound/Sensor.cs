@@ -120,8 +120,7 @@ namespace WatchHound
             {
                 if (Detecting) // if we were detecting something, then we should have a pulse now
                 {
-                    DateTime t = DateTime.Now;
-                    TimeSpan d = t - DetectStart;
+                    TimeSpan d = DateTime.Now - DetectStart;
                     DetectData dd = new DetectData();
                     dd.id = id;
                     dd.address = mac;

@@ -90,8 +90,8 @@ namespace WatchHound
             Chart1.TopCaption2 = "( 5 Minute Totals )";
             Chart1.LegendX.AddRange(DayRange);
             Chart1.LeftCaption = "Detection Count";
-            Chart1.YDivisions = (11);
-            Chart1.XDivisions = (288);
+            Chart1.YDivisions = 11;
+            Chart1.XDivisions = 288;
             UpdateChart();
             // XStart, XInterval and YMin/YMax are set after UpdateChart has run. Each UpdateChart
             // case also sets XStart and XInterval for its own period.
@@ -107,8 +107,8 @@ namespace WatchHound
             Chart2.TopCaption = StatTypeCombo.Text + "  " + DateTime.Today.ToLongDateString();
             Chart2.TopCaption2 = "( Frequency in MHz )";
             Chart2.LeftCaption = "Detection Count";
-            Chart2.YDivisions = (11);
-            Chart2.XDivisions = (13);
+            Chart2.YDivisions = 11;
+            Chart2.XDivisions = 13;
             Chart2.XBins = 1200;
             UpdateChart2();
             Chart2.XStart = 800;
@@ -175,7 +175,7 @@ namespace WatchHound
         {            
             Chart2.TopCaption2 = "(Frequency in MHz)";
             // 12 divisions of 100 from 800 span 800 to 2000 on the axis.
-            Chart2.XDivisions = (12);
+            Chart2.XDivisions = 12;
             Chart2.XStart = 800;
             Chart2.XInterval = 100;
 
@@ -281,7 +281,7 @@ namespace WatchHound
                     Chart1.TopCaption = StatTypeCombo.Text + " " + df.ToLongDateString();
                     Chart1.TopCaption2 = "( 5 Minute Totals )";
                     Chart1.LegendX.AddRange(DayRange);
-                    Chart1.XDivisions = (288);
+                    Chart1.XDivisions = 288;
                     Chart1.XStart = df;
                     Chart1.XInterval = 5;
                     // The last argument maps StatTypeCombo indices 0, 1, 2 (Call, Text,
@@ -307,7 +307,7 @@ namespace WatchHound
                     Chart1.TopCaption = StatTypeCombo.Text + " " + df.ToLongDateString();                                      
                     Chart1.TopCaption2 = "( 5 Minute Totals )";
                     Chart1.LegendX.AddRange(DayRange);
-                    Chart1.XDivisions = (288);
+                    Chart1.XDivisions = 288;
                     Chart1.XStart = df;
                     Chart1.XInterval = 5;
                     data = db.DetectionTypeReport(df, df.AddDays(1), 5, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
@@ -325,7 +325,7 @@ namespace WatchHound
                     Chart1.TopCaption = StatTypeCombo.Text + " the week of " + df.ToLongDateString();
                     Chart1.TopCaption2 = "( 1 Hour Totals )";
                     Chart1.LegendX.AddRange(WeekRange);
-                    Chart1.XDivisions = (168);
+                    Chart1.XDivisions = 168;
                     Chart1.XStart = df;
                     Chart1.XInterval = 60;
                     data = db.DetectionTypeReport(df, df.AddDays(7), 60, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
@@ -345,7 +345,7 @@ namespace WatchHound
                     Chart1.TopCaption = StatTypeCombo.Text + " the week of " + df.ToLongDateString();
                     Chart1.TopCaption2 = "( 1 Hour Totals )";
                     Chart1.LegendX.AddRange(WeekRange);
-                    Chart1.XDivisions = (168);
+                    Chart1.XDivisions = 168;
                     Chart1.XStart = df;
                     Chart1.XInterval = 60;
                     data = db.DetectionTypeReport(df, df.AddDays(7), 60, TimeSpan.TicksPerMinute, StatTypeCombo.SelectedIndex + 1);
@@ -380,7 +380,7 @@ namespace WatchHound
                             Chart1.LegendX.AddRange(MonthRange31);
                             break;
                     }                    
-                    Chart1.XDivisions = (6 * days);
+                    Chart1.XDivisions = 6 * days;
                     Chart1.XStart = df;
                     Chart1.XInterval = 240;
                     data = db.DetectionTypeReport(df, df.AddDays(days), 4,TimeSpan.TicksPerMinute * 60, StatTypeCombo.SelectedIndex + 1);
@@ -417,7 +417,7 @@ namespace WatchHound
                             Chart1.LegendX.AddRange(MonthRange31);
                             break;
                     }
-                    Chart1.XDivisions = (6 * days);
+                    Chart1.XDivisions = 6 * days;
                     Chart1.XStart = df;
                     Chart1.XInterval = 240;
                     data = db.DetectionTypeReport(df, df.AddDays(days), 4, TimeSpan.TicksPerMinute * 60, StatTypeCombo.SelectedIndex + 1);
@@ -436,9 +436,9 @@ namespace WatchHound
                     Chart1.TopCaption2 = "( Daily Totals )";
                     Chart1.LegendX.AddRange(YearRange);
                     if (DateTime.IsLeapYear(df.Year))
-                        Chart1.XDivisions = (366);
+                        Chart1.XDivisions = 366;
                     else
-                        Chart1.XDivisions = (365);
+                        Chart1.XDivisions = 365;
 
                     Chart1.XStart = df;
                     Chart1.XInterval = 60 * 24;
@@ -461,9 +461,9 @@ namespace WatchHound
                     Chart1.TopCaption2 = "( Daily Totals )";
                     Chart1.LegendX.AddRange(YearRange);
                     if (DateTime.IsLeapYear(df.Year))
-                        Chart1.XDivisions = (366);
+                        Chart1.XDivisions = 366;
                     else
-                        Chart1.XDivisions = (365);
+                        Chart1.XDivisions = 365;
 
                     Chart1.XStart = df;
                     Chart1.XInterval = 60 * 24;
@@ -512,7 +512,6 @@ namespace WatchHound
         {
             string s = "";
             Rectangle pageArea = e.MarginBounds;
-            float x = pageArea.Left;
             float y = pageArea.Top;             
              
             // The page is laid out in PageBounds units with integer division. On a 1100-high page
@@ -523,8 +522,7 @@ namespace WatchHound
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
 
-            Font f;
-            f = new Font("Arial", 30);
+            Font f = new Font("Arial", 30);
 
             // f is kept for the footer as well, so the title and footer print at the same size.
             f = Toolbox.MaxFont(12, 30, new Size(e.PageBounds.Width, 10 * e.PageBounds.Height / 100),"XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX", f);

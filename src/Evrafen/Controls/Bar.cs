@@ -46,8 +46,6 @@ namespace Evrafen.Controls
 
         private void Bar_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
-            Font ftick = new Font(FontFamily.GenericMonospace, 12.0f, GraphicsUnit.Point);
             Bitmap image = new Bitmap(Width, Height);
             Graphics buffer = Graphics.FromImage(image);
 
@@ -59,17 +57,12 @@ namespace Evrafen.Controls
             e.Graphics.DrawImage(image, 0, 0);
             buffer.Dispose();
             image.Dispose();
-            ftick.Dispose();
         }
  
         private void DrawGrid(Graphics g)
         {
             RectangleF r = new RectangleF();
 
-            Font F = new Font(FontFamily.GenericSansSerif, 16, FontStyle.Regular, GraphicsUnit.Point);
-            F = Toolbox.MaxFont(8, 24, ClientRectangle.Size, "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXX", F);
-            Font F2 = new Font(FontFamily.GenericSansSerif, F.SizeInPoints - 4, FontStyle.Regular, GraphicsUnit.Point);
-            
             g.DrawLine(ThickWhite, l, t, l, b);
 
             r.X = 0;
@@ -98,8 +91,6 @@ namespace Evrafen.Controls
             }
 
             g.DrawLine(ThickWhite, l, b, this.r, b);
-            F.Dispose();
-            F2.Dispose();
             F3.Dispose();
         }
 
