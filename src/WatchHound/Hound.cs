@@ -106,7 +106,7 @@ namespace WatchHound
 				case rspGetSerialNumber:
 					StoreSerialNumber( RecData, RecLength );
 					// Serial number is the last step of the identification chain.
-					State.Validation = 1;
+					State.Validation = State.VS_LOADED;
 					break;
 				case rspGetProductId:
 					StoreProductId( RecData, RecLength );

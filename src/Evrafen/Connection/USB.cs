@@ -76,9 +76,9 @@ namespace Evrafen.Connection
             // true.
             switch (bits)
             {
-                case 1: StopBits = 0;    // one bit
+                case 1: StopBits = FTD2XX.FT_STOP_BITS_1;   // one bit
                     break;
-                case 2: StopBits = 2;    // two bits
+                case 2: StopBits = FTD2XX.FT_STOP_BITS_2;   // two bits
                     break;
             }
             return true;
@@ -88,7 +88,7 @@ namespace Evrafen.Connection
         {
             // Uses 8 data bits and no parity; StopBits is 0 (one bit) unless SetStopBits(2) ran
             // before Open.
-            FTD2XX.FT_STATUS ftStatus = FTD2XX.SetDataCharacteristics(ftHandle, 8, StopBits, 0);
+            FTD2XX.FT_STATUS ftStatus = FTD2XX.SetDataCharacteristics(ftHandle, FTD2XX.FT_BITS_8, StopBits, FTD2XX.FT_PARITY_NONE);
             if (ftStatus == FTD2XX.FT_STATUS.FT_OK)
                 return true;
             return false;
@@ -96,7 +96,7 @@ namespace Evrafen.Connection
 
         private bool SetFlowControl()
         {
-            FTD2XX.FT_STATUS ftStatus = FTD2XX.SetFlowControl(ftHandle, 0, 0, 0);
+            FTD2XX.FT_STATUS ftStatus = FTD2XX.SetFlowControl(ftHandle, FTD2XX.FT_FLOW_NONE, 0, 0);
             if (ftStatus == FTD2XX.FT_STATUS.FT_OK)
                 return true;
             return false;
