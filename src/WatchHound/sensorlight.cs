@@ -10,7 +10,7 @@ namespace WatchHound
     {
         private const int MODE_NORMAL = 0;
         private const int MODE_SHOWCASE = 1;
-        private Evrafen.Controls.Temporal ot;
+        private Evrafen.Controls.Temporal temporal;
         private Evrafen.Controls.Bar bar;
         /// <summary>
         /// Set by NewData and cleared by each DataTimer tick, so the colour test runs once per
@@ -88,19 +88,19 @@ namespace WatchHound
         }
 
         /// <summary>
-        /// ot and bar exist only after Load. NewData and the panel resize handlers use them, so
-        /// they must not run earlier.
+        /// temporal and bar exist only after Load. NewData and the panel resize handlers use them,
+        /// so they must not run earlier.
         /// </summary>
         private void SensorLight_Load(object sender, EventArgs e)
         {
-            ot = new Evrafen.Controls.Temporal(TemporalPanel);
-            ot.Visible = true;
-            ot.Enabled = true;
-            ot.Left = 0;
-            ot.Top = 0;
-            ot.Width = TemporalPanel.Width;
-            ot.Height = TemporalPanel.Height;
-            ot.XDivisions = 300;
+            temporal = new Evrafen.Controls.Temporal(TemporalPanel);
+            temporal.Visible = true;
+            temporal.Enabled = true;
+            temporal.Left = 0;
+            temporal.Top = 0;
+            temporal.Width = TemporalPanel.Width;
+            temporal.Height = TemporalPanel.Height;
+            temporal.XDivisions = 300;
 
             bar = new Evrafen.Controls.Bar(BarPanel);
             bar.Visible = true;
@@ -245,14 +245,15 @@ namespace WatchHound
         }
 
         /// <summary>
-        /// The ushort casts feed only the colour test. ot and bar receive the uncast values.
+        /// The ushort casts feed only the colour test. temporal and bar receive the uncast
+        /// values.
         /// </summary>
         public void NewData(MeasureData md)
         {
             PowerValue = (ushort)md.reading;
             Threshold = (ushort)md.threshold;
             DataRcvd = true;
-            ot.PushData(md.reading, md.threshold);
+            temporal.PushData(md.reading, md.threshold);
             bar.NewData(md.reading, md.threshold);
         }
         /// <summary>
@@ -311,10 +312,10 @@ namespace WatchHound
 
         private void TemporalPanel_Resize(object sender, EventArgs e)
         {
-            ot.Left = 0;
-            ot.Top = 0;
-            ot.Width = TemporalPanel.Width;
-            ot.Height = TemporalPanel.Height;
+            temporal.Left = 0;
+            temporal.Top = 0;
+            temporal.Width = TemporalPanel.Width;
+            temporal.Height = TemporalPanel.Height;
         }
 
         private void BarPanel_Resize(object sender, EventArgs e)
