@@ -140,7 +140,6 @@ namespace WatchHound
             // 
             // CheckTimer
             // 
-            this.CheckTimer.Enabled = true;
             this.CheckTimer.Interval = 30000;
             this.CheckTimer.Tick += new System.EventHandler(this.CheckTimer_Tick);
             // 

@@ -38,7 +38,9 @@ namespace WatchHound
         }
 
         /// <summary>
-        /// By now every light has loaded, so sensor data and layout may reach them.
+        /// By now every light has loaded, so sensor data and layout may reach them. The sensor
+        /// check starts here too: it would tick during the first start's dialogs, before Sensors
+        /// is set.
         /// </summary>
         private void MainWindow_Shown(object sender, EventArgs e)
         {
@@ -47,6 +49,7 @@ namespace WatchHound
             RealTimePanel.Resize += new EventHandler(RealTimePanel_Resize);
             ShowView(State.STATE_REALTIME);
             LayoutLights();
+            CheckTimer.Enabled = true;
         }
 
         // Sensor events arrive on the connection's thread and are handed to the UI thread.
